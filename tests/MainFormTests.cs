@@ -41,5 +41,15 @@ namespace BradeMex.Tests
 			Assert.False(form.IsDisposed);
 			form.Dispose();
 		}
+
+		[Fact]
+		public void GoodAddressStartsClientAndCloses()
+		{
+			MainForm form = new MainForm();
+			form.Show();
+			form.Controls["tbServerAddress"].Text = "http://127.0.0.1:8080/Product/";
+			((Button)form.Controls["button1"]).PerformClick();
+			Assert.True(form.IsDisposed);
+		}
 	}
 }
