@@ -22,7 +22,11 @@ namespace BradeMex
 
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new MainForm());
+			MainForm form = new MainForm();
+			if (!form.IsDisposed)
+			{
+				Application.Run(form);
+			}
 		}
 
 		/// <summary>
