@@ -35,7 +35,7 @@ namespace BradeMex
 			if (this.tbServerAddress.Text != "" || this.tbServerAddress.Text != string.Empty)
 			{
 				string str3 = this.tbServerAddress.Text;
-				str3 = str3.Substring(0, str3.Length - 41);
+				str3 = str3.Substring(0, str3.IndexOf("/PCS/i6.Presentation.MainFrame/login.aspx"));
 				this.tbServerAddress.Text = str3;
 				this.tbServerAddress.Enabled = false;
 				

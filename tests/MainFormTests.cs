@@ -54,8 +54,10 @@ namespace BradeMex.Tests
 			Assert.True(form.IsDisposed);
 		}
 
-		[Fact]
-		public void BrowserOnLoginPageStartsClientWithoutWindow()
+		[Theory]
+		[InlineData("")]
+		[InlineData("?lang=zh")]
+		public void BrowserOnLoginPageStartsClientWithoutWindow(string query)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(dir);
@@ -68,7 +70,7 @@ namespace BradeMex.Tests
 				}
 			}
 			string windows = Path.Combine(dir, "windows.txt");
-			File.WriteAllLines(windows, new[] { "/usr/bin/explorer.exe file:///tmp", "/opt/qqbrowser.exe http://127.0.0.1:8080/Product/PCS/i6.Presentation.MainFrame/login.aspx" });
+			File.WriteAllLines(windows, new[] { "/usr/bin/explorer.exe file:///tmp", "/opt/qqbrowser.exe http://127.0.0.1:8080/Product/PCS/i6.Presentation.MainFrame/login.aspx" + query });
 			ProcessStartInfo start = new ProcessStartInfo("mono", "BradeMex.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			start.EnvironmentVariables["SHELL_WINDOWS"] = windows;
