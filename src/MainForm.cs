@@ -34,9 +34,9 @@ namespace BradeMex
 			
 			if (this.tbServerAddress.Text != "" || this.tbServerAddress.Text != string.Empty)
 			{
-				string str3 = this.tbServerAddress.Text;
-				str3 = str3.Substring(0, str3.IndexOf("/PCS/i6.Presentation.MainFrame/login.aspx"));
-				this.tbServerAddress.Text = str3;
+				string address = this.tbServerAddress.Text;
+				address = address.Substring(0, address.IndexOf("/PCS/i6.Presentation.MainFrame/login.aspx"));
+				this.tbServerAddress.Text = address;
 				this.tbServerAddress.Enabled = false;
 				
 				this.DownLoadClient();
