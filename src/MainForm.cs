@@ -65,18 +65,18 @@ namespace BradeMex
 			}
 
 			Uri auto_Uri = new Uri(autoUrl);
-			string text1 = auto_Uri.AbsolutePath.Replace("/","");
-			string text2 = string.Empty;
+			string productId = auto_Uri.AbsolutePath.Replace("/","");
+			string nsServerUrl = string.Empty;
 			if(auto_Uri.Port == 80)
 			{
-				text2 = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
+				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
 			}
 			else
 			{
-				text2 = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
+				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
 			}
-			SetNSServerURL(text2, "", text1);
-			AutoRun(IntPtr.Zero, text1, "I6DMC", 1, "");
+			SetNSServerURL(nsServerUrl, "", productId);
+			AutoRun(IntPtr.Zero, productId, "I6DMC", 1, "");
 			this.Close();
 		}
 		private void button1_Click(object sender, System.EventArgs e)
@@ -99,18 +99,18 @@ namespace BradeMex
 			}
 
 			Uri auto_Uri = new Uri(autoUrl);
-			string text1 = auto_Uri.AbsolutePath.Replace("/","");
-			string text2 = string.Empty;
+			string productId = auto_Uri.AbsolutePath.Replace("/","");
+			string nsServerUrl = string.Empty;
 			if(auto_Uri.Port == 80)
 			{
-				text2 = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
+				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
 			}
 			else
 			{
-				text2 = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
+				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
 			}
-			SetNSServerURL(text2, "", text1);
-			AutoRun(IntPtr.Zero, text1, "I6DMC", 1, "");
+			SetNSServerURL(nsServerUrl, "", productId);
+			AutoRun(IntPtr.Zero, productId, "I6DMC", 1, "");
 			this.Close();
 		}
 
