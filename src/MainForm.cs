@@ -56,7 +56,7 @@ namespace BradeMex
 			
 			try
 			{
-				Uri autoUri = new Uri(autoUrl);
+				new Uri(autoUrl);
 			}
 			catch
 			{
@@ -64,16 +64,16 @@ namespace BradeMex
 				return;
 			}
 
-			Uri auto_Uri = new Uri(autoUrl);
-			string productId = auto_Uri.AbsolutePath.Replace("/","");
+			Uri autoUri = new Uri(autoUrl);
+			string productId = autoUri.AbsolutePath.Replace("/","");
 			string nsServerUrl = string.Empty;
-			if(auto_Uri.Port == 80)
+			if(autoUri.Port == 80)
 			{
-				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
+				nsServerUrl = autoUri.Scheme + "://" + autoUri.Host + "/NSServer/default.aspx";
 			}
 			else
 			{
-				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
+				nsServerUrl = autoUri.Scheme + "://" + autoUri.Host + ":" + autoUri.Port +"/NSServer/default.aspx";
 			}
 			SetNSServerURL(nsServerUrl, "", productId);
 			AutoRun(IntPtr.Zero, productId, "I6DMC", 1, "");
@@ -90,7 +90,7 @@ namespace BradeMex
 			
 			try
 			{
-				Uri autoUri = new Uri(autoUrl);
+				new Uri(autoUrl);
 			}
 			catch
 			{
@@ -98,16 +98,16 @@ namespace BradeMex
 				return;
 			}
 
-			Uri auto_Uri = new Uri(autoUrl);
-			string productId = auto_Uri.AbsolutePath.Replace("/","");
+			Uri autoUri = new Uri(autoUrl);
+			string productId = autoUri.AbsolutePath.Replace("/","");
 			string nsServerUrl = string.Empty;
-			if(auto_Uri.Port == 80)
+			if(autoUri.Port == 80)
 			{
-				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + "/NSServer/default.aspx";
+				nsServerUrl = autoUri.Scheme + "://" + autoUri.Host + "/NSServer/default.aspx";
 			}
 			else
 			{
-				nsServerUrl = auto_Uri.Scheme + "://" + auto_Uri.Host + ":" + auto_Uri.Port +"/NSServer/default.aspx";
+				nsServerUrl = autoUri.Scheme + "://" + autoUri.Host + ":" + autoUri.Port +"/NSServer/default.aspx";
 			}
 			SetNSServerURL(nsServerUrl, "", productId);
 			AutoRun(IntPtr.Zero, productId, "I6DMC", 1, "");
